@@ -45,7 +45,7 @@ public static class Program
             var player = Make("Player", typeof(SpriteRenderer), typeof(Rigidbody2D));
             var camera = Make("Main Camera", typeof(Camera), typeof(CameraVariables), typeof(Clouds));
             camera.transform.parent = player.transform;
-            Get<Camera>("Main Camera").orthographicSize = 2;
+            camera.GetComponent<Camera>().orthographicSize = 2;
             var cloud = Make("Cloud", typeof(SpriteRenderer), typeof(Collider2D), typeof(CloudBehaviourScript));
             cloud.SetActive(false);
             camera.GetComponent<Clouds>().cloudObject = cloud.transform;
