@@ -217,7 +217,6 @@ namespace UnityEngine.SceneManagement
             {
                 script.started = true;
                 script.Send("Start");
-                script.Send("Main");
             }
             foreach (var script in scripts.Where(s => s.gameObject.activeInHierarchy))
             {

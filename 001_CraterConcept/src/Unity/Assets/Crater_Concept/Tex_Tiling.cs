@@ -17,7 +17,7 @@ public class TexTilingScript : MonoBehaviour
         GetComponent<Renderer>().material.mainTextureScale = v;
     }
 
-    public virtual void Main()
+    public virtual void Start()
     {
         scaleMaterial();
     }
