@@ -12,8 +12,8 @@ public class Clouds : MonoBehaviour
     {
         while (CameraVariables.Instance.count <= CameraVariables.limit)
         {
-            Transform ClOb = Instantiate(cloudObject);
-            ClOb.position = new Vector3(0 - CameraVariables.Instance.count, Random.Range(-range, range), 0);
+            Transform cloud = Instantiate(cloudObject);
+            cloud.position = new Vector3(0 - CameraVariables.Instance.count, Random.Range(-range, range), 0);
             CameraVariables.Instance.count++;
         }
     }
@@ -23,8 +23,8 @@ public class Clouds : MonoBehaviour
     {
         if (CameraVariables.Instance.count <= CameraVariables.limit)
         {
-            Transform ClOb = Instantiate(cloudObject);
-            ClOb.position = new Vector3(transform.position.x + CameraVariables.Instance.widthCamera / 2 - ClOb.gameObject.GetComponent<Renderer>().bounds.size.x * 1.5f - CameraVariables.Instance.count - Random.Range(0, range), Random.Range(-range, range), 0);
+            Transform cloud = Instantiate(cloudObject);
+            cloud.position = new Vector3(transform.position.x + CameraVariables.Instance.widthCamera / 2 - cloud.gameObject.GetComponent<Renderer>().bounds.size.x * 1.5f - CameraVariables.Instance.count - Random.Range(0, range), Random.Range(-range, range), 0);
             CameraVariables.Instance.count++;
             print(CameraVariables.limit);
                 if (range < 0.5)

@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlayerBehaviourScript : MonoBehaviour {
 
     public GameObject panelGameOver, textScoreMenu, textRecordMenu, textStatusMenu, admob;
-    bool costs;
+    bool onCloud;
 
     public Sprite[] sprites = new Sprite[2];
 
@@ -35,11 +35,11 @@ public class PlayerBehaviourScript : MonoBehaviour {
             gameObject.GetComponent<Rigidbody2D>().velocity = velocity;
             gameObject.GetComponent<SpriteRenderer>().sprite = sprites[1];
 
-            costs = false;
+            onCloud = false;
         }
         else
         {
-            if(!costs)
+            if(!onCloud)
             {
                 canJump = false;
             }
@@ -90,6 +90,6 @@ public class PlayerBehaviourScript : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D otherCollider)
     {
-        costs = true;
+        onCloud = true;
     }
 }
