@@ -1,19 +1,16 @@
 using UnityEngine;
 
-[System.Serializable]
 public class TexTilingScript : MonoBehaviour
 {
 
     public virtual void scaleMaterial()
     {
-        var x = transform.localScale.x;
         Vector2 temp = GetComponent<Renderer>().material.mainTextureScale;
-        temp.x = x;
+        temp.x = transform.localScale.x;
         GetComponent<Renderer>().material.mainTextureScale = temp;
 
-        var y = transform.localScale.y;
         var v = GetComponent<Renderer>().material.mainTextureScale;
-        v.y = y;
+        v.y = transform.localScale.y;
         GetComponent<Renderer>().material.mainTextureScale = v;
     }
 
